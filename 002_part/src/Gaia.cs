@@ -45,6 +45,11 @@ public static class Gaia
 	/// </summary>
 	private static IGaiaCallback sCallback = null;
 
+	/// <summary>
+	/// Initializeが受け入れたGaiaManager / The GaiaManager that Initialize accepted
+	/// </summary>
+	private static GaiaManager sGaiaManager = null;
+
 	#endregion // メンバ変数
 
 	#region プロパティ
@@ -513,6 +518,8 @@ public static class Gaia
 		// be swapped.
 		sFunction_IsSelfRejectedByAppAsync_Old = AndroidJNI.GetMethodID( aUnityActivity_Class, "IsSelfRejectedByAppAsync", JNISignature.Function( "Z", "Ljava/lang/String;", "I", "I" ) );
 		sFunction_GetAppRejectInfoAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetAppRejectInfoAsync", JNISignature.Function( "Z", "I", "I" ) );
+		sFunction_GetMinimailUrl = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetMinimailUrl", JNISignature.Function( "Ljava/lang/String;" ) );
+		sFunction_GetFriendInviteUrl = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetFriendInviteUrl", JNISignature.Function( "Ljava/lang/String;" ) );
 		sFunction_GetScoreAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetScoreAsync", JNISignature.Function( "Z" ) );
 		// Overload of GetScoreAsync taking a category string, picked by signature alone.
 		sFunction_GetScoreAsyncCategory = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetScoreAsync", JNISignature.Function( "Z", "Ljava/lang/String;" ) );
@@ -561,6 +568,7 @@ public static class Gaia
 		// コールバックオブジェクト名を設定
 		AndroidJNI.CallVoidMethod( sReference_UnityActivity, sFunction_SetCallbackObjectName, MakeParams( iGaiaManager.gameObject.name ) );
 
+		sGaiaManager = iGaiaManager;
 		sIsInitialize = true;
 
 		return( true );
@@ -572,9 +580,9 @@ public static class Gaia
 	/// <param name="iGaiaManager">GaiaManager インスタンス</param>
 	public static void Terminate( GaiaManager iGaiaManager )
 	{
-		// No-op when Initialize never succeeded, so every reset below runs only on a successful
-		// Initialize.
-		if( !IsInitialize() ){ return; }
+		// No-op when Initialize never succeeded, or for a manager that Initialize refused, so every
+		// reset below runs only for the manager that Initialize accepted.
+		if( !IsInitialize() || iGaiaManager != sGaiaManager ){ return; }
 
 		// The callback object name is cleared with an empty string before the global reference is
 		// deleted, because this call needs a live sReference_UnityActivity.

@@ -33,8 +33,8 @@ public class GaiaManager : MonoBehaviour
 
     void OnDestroy()
     {
-        // Also runs for a rejected duplicate destroyed in Awake, so Terminate receives instances
-        // that Initialize refused.
+        // Also runs for a rejected duplicate destroyed in Awake; Terminate ignores instances that
+        // Initialize refused.
         Gaia.Terminate(this);
     }
 

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The player character.
+/// </summary>
+public class PlayerController : MonoBehaviour
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// API: resets the user's money, for debugging. Nothing calls it.
+/// </summary>
+public class debugResetGmRm
+{
+}
