@@ -69,6 +69,7 @@ public static class Program
         // 平台
         Show("Gaia.GetVersion(): " + Gaia.GetVersion());
         Gaia.SetCallback(new CoinCallback());
+        Show("Gaia.Async.GetCoin(): " + Gaia.Async.GetCoin() + ", the SDK received " + GaiaUnityActivity.sInstance.mCalls[GaiaUnityActivity.sInstance.mCalls.Count - 1]);
         GaiaUnityActivity.sInstance.Answer("{\"ApiName\":\"GetCoin\",\"Status\":\"OK\",\"HttpStatus\":200,\"Coin\":120}");
         Scene.Clear();
     }

@@ -518,8 +518,6 @@ public static class Gaia
 		// be swapped.
 		sFunction_IsSelfRejectedByAppAsync_Old = AndroidJNI.GetMethodID( aUnityActivity_Class, "IsSelfRejectedByAppAsync", JNISignature.Function( "Z", "Ljava/lang/String;", "I", "I" ) );
 		sFunction_GetAppRejectInfoAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetAppRejectInfoAsync", JNISignature.Function( "Z", "I", "I" ) );
-		sFunction_GetMinimailUrl = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetMinimailUrl", JNISignature.Function( "Ljava/lang/String;" ) );
-		sFunction_GetFriendInviteUrl = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetFriendInviteUrl", JNISignature.Function( "Ljava/lang/String;" ) );
 		sFunction_GetScoreAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetScoreAsync", JNISignature.Function( "Z" ) );
 		// Overload of GetScoreAsync taking a category string, picked by signature alone.
 		sFunction_GetScoreAsyncCategory = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetScoreAsync", JNISignature.Function( "Z", "Ljava/lang/String;" ) );
