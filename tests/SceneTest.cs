@@ -33,6 +33,16 @@ public abstract class SceneTest : IDisposable
         return GameObject.Find(path).GetComponent<T>();
     }
 
+    /// <summary>Runs frames for a fifth of a second, long enough for a request on loopback.</summary>
+    protected static void Frames()
+    {
+        for (int frame = 0; frame < 20; frame++)
+        {
+            Scene.Frame();
+            System.Threading.Thread.Sleep(10);
+        }
+    }
+
     /// <summary>What the action writes to the console (the engine's log).</summary>
     protected static string ConsoleOf(Action action)
     {
