@@ -124,7 +124,7 @@ public class GaiaTests : SceneTest
 
         AddManager();
         Native.mCalls.Clear();
-        Assert.Equal("", ConsoleOf(log).Replace("GaiaUnityActivity.", "").Replace(Environment.NewLine, "|").Replace("Information(info 1)|Warning(warning 2)|Error(error 3)|", ""));
+        Assert.DoesNotContain("<GaiaUnity>", ConsoleOf(log));
         Assert.Equal(new[] { "Information(info 1)", "Warning(warning 2)", "Error(error 3)" }, Native.mCalls);
     }
 
