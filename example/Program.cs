@@ -33,21 +33,22 @@ public static class Program
 
         // 炸弹: the free bomb, then the paid refill, left unpaid
         Scene.Load();
-        HelpSubWindow help = AddGameScene();
+        AddGameScene();
         Scene.Frame();
         GameObject gameSystem = GameObject.Find("GameSystem");
         GameObject bombIcon = GameObject.Find("BomIcon_Anchor/Help");
         BombController bombs = GameObject.Find("Bomb").GetComponent<BombController>();
+        GunController gun = GameObject.Find("GunController").GetComponent<GunController>();
         UILabel helpLabel = GameObject.Find("_SubWindow_Big/SubWindow_Big_Anchor/SubWindow_Big_Panel/window/Label_Text1").GetComponent<UILabel>();
         gameSystem.SendMessage("ClickHelpPanel", bombIcon);
         Show("Bomb icon clicked: bombs left " + bombs.m_bomb_count);
         gameSystem.SendMessage("ClickHelpPanel", bombIcon);
-        Show("Bomb icon clicked again: \"" + helpLabel.text + "\", timeScale " + Time.timeScale + ", gun on " + GameObject.Find("GunController").GetComponent<GunController>().m_enable_gun);
+        Show("Bomb icon clicked again: \"" + helpLabel.text + "\", timeScale " + Time.timeScale + ", gun on " + gun.m_enable_gun);
         gameSystem.SendMessage("PaySuccess");
         Scene.Frame();
         Show("Yes pressed: \"" + helpLabel.text + "\"");
         gameSystem.SendMessage("DownHelpSubWindow");
-        Show("OK pressed: timeScale " + Time.timeScale + ", gun on " + GameObject.Find("GunController").GetComponent<GunController>().m_enable_gun + ", bombs left " + bombs.m_bomb_count);
+        Show("OK pressed: timeScale " + Time.timeScale + ", gun on " + gun.m_enable_gun + ", bombs left " + bombs.m_bomb_count);
 
         // 枪套: a holster bought for 1000
         Scene.Load();
