@@ -28,7 +28,7 @@ public static class Program
         Scene.Load();
         AddStage(101);
         Scene.Frame();
-        Texture texture = GameObject.Find("Stage/map001_ship_alpha").GetComponent<Renderer>().material.GetTexture("tex_map001_ship_alpha (UnityEngine.Texture2D)");
+        Texture texture = GameObject.Find("Stage/map001_ship_alpha").GetComponent<Renderer>().material.GetTexture("_MainTex");
         Show("Stage 101: Stage/map001_ship_alpha's material has the texture " + texture);
 
         // 炸弹: the free bomb, then the paid refill, left unpaid

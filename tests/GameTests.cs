@@ -29,18 +29,18 @@ public class GameTests : SceneTest
     {
         Program.AddStage(101);
         Scene.Frame();
-        Assert.Equal("tex_map001_ship_alpha", TextureOn("map001_ship_alpha", "tex_map001_ship_alpha"));
+        Assert.Equal("tex_map001_ship_alpha", TextureOn("map001_ship_alpha"));
 
         Scene.Clear();
         Program.AddStage(203);
         Scene.Frame();
-        Assert.Equal("tex_map004_town_alpha", TextureOn("map006_town_alpha", "tex_map004_town_alpha"));
-        Assert.Null(TextureOn("map004_town_alpha", "tex_map004_town_alpha"));
+        Assert.Equal("tex_map004_town_alpha", TextureOn("map006_town_alpha"));
+        Assert.Null(TextureOn("map004_town_alpha"));
     }
 
-    /// <summary>The texture's name, set under the loaded texture's string form as StageTextureAdd sets it.</summary>
-    static string TextureOn(string map, string texture)
+    /// <summary>The name of the main texture on the renderer's material.</summary>
+    static string TextureOn(string map)
     {
-        return At<Renderer>("Stage/" + map).material.GetTexture(texture + " (UnityEngine.Texture2D)")?.name;
+        return At<Renderer>("Stage/" + map).material.GetTexture("_MainTex")?.name;
     }
 }

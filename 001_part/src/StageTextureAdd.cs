@@ -107,8 +107,8 @@ public class StageTextureAdd : MonoBehaviour {
                                                                 //Debug
         Debug.Log( "StageTextureAdd " + " stageTag: " + stageTag + "-----Material Name : " + material + "-----Start Load Texture now : " + obj);
 
-        // The shader property name comes from the loaded object's string form, so it depends on
-        // the asset name. If the asset is not a Texture2D, the cast passes null.
-        material.SetTexture(obj.ToString(), (Texture)(obj as Texture2D));
+        // The texture goes on the shader's main texture. If the asset is not a Texture2D, the cast
+        // passes null.
+        material.SetTexture("_MainTex", (Texture)(obj as Texture2D));
 	}
 }
