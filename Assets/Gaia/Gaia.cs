@@ -398,9 +398,9 @@ public static class Gaia
 		sReference_UnityActivity = AndroidJNI.NewGlobalRef( aUnityActivity_Object );
 
 		// ログ関数のマッパー取得
-		sFunction_Information = AndroidJNI.GetMethodID( aUnityActivity_Class, "Information", JNISignature.Function( "V", "Ljava/lang/String;" ) );
-		sFunction_Warning = AndroidJNI.GetMethodID( aUnityActivity_Class, "Warning", JNISignature.Function( "V", "Ljava/lang/String;" ) );
-		sFunction_Error = AndroidJNI.GetMethodID( aUnityActivity_Class, "Error", JNISignature.Function( "V", "Ljava/lang/String;" ) );
+		sFunction_Information = AndroidJNI.GetMethodID( aUnityActivity_Class, "Information", JNISignature.Function( JNISignature.VOID, JNISignature.STRING ) );
+		sFunction_Warning = AndroidJNI.GetMethodID( aUnityActivity_Class, "Warning", JNISignature.Function( JNISignature.VOID, JNISignature.STRING ) );
+		sFunction_Error = AndroidJNI.GetMethodID( aUnityActivity_Class, "Error", JNISignature.Function( JNISignature.VOID, JNISignature.STRING ) );
 
 		// Log calls switch to the native side only from here on. The three log method IDs above
 		// are already looked up, and the global reference is already held. Before this line,
@@ -419,34 +419,34 @@ public static class Gaia
 		Information( "sFunction_Error               = {0}", sFunction_Error );
 
 		// API取得
-		sFunction_SetCallbackObjectName = AndroidJNI.GetMethodID( aUnityActivity_Class, "SetCallbackObjectName", JNISignature.Function( "V", "Ljava/lang/String;" ) );
-		sFunction_PlatformLogin = AndroidJNI.GetMethodID( aUnityActivity_Class, "PlatformLogin", JNISignature.Function( "V" ) );
-		sFunction_StartUpdaterService = AndroidJNI.GetMethodID( aUnityActivity_Class, "StartUpdaterService", JNISignature.Function( "V" ) );
-		sFunction_GetVersion = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetVersion", JNISignature.Function( "Ljava/lang/String;" ) );
-		sFunction_IsLoggedIn = AndroidJNI.GetMethodID( aUnityActivity_Class, "IsLoggedIn", JNISignature.Function( "Z" ) );
-		sFunction_GetUserAgent = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserAgent", JNISignature.Function( "Ljava/lang/String;" ) );
-		sFunction_GetMemberId = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetMemberId", JNISignature.Function( "Ljava/lang/String;" ) );
-		sFunction_SetAppdata = AndroidJNI.GetMethodID( aUnityActivity_Class, "SetAppdata", JNISignature.Function( "Z", "Ljava/lang/String;", "Ljava/lang/String;" ) );
-		sFunction_GetAppdata = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetAppdata", JNISignature.Function( "Z", "Ljava/lang/String;" ) );
-		sFunction_DeleteAppdata = AndroidJNI.GetMethodID( aUnityActivity_Class, "DeleteAppdata", JNISignature.Function( "Z", "Ljava/lang/String;" ) );
-		sFunction_GetPaymentIdAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetPaymentIdAsync", JNISignature.Function( "Z", "Ljava/lang/String;" ) );
-		sFunction_GetPaymentStatusAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetPaymentStatusAsync", JNISignature.Function( "Z", "Ljava/lang/String;" ) );
-		sFunction_GetCoin = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetCoin", JNISignature.Function( "Z" ) );
-		sFunction_DoVirtualCurrency = AndroidJNI.GetMethodID( aUnityActivity_Class, "DoVirtualCurrency", JNISignature.Function( "Z", "Ljava/lang/String;" ) );
-		sFunction_GetSettlementRealUrl = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetSettlementRealUrl", JNISignature.Function( "Ljava/lang/String;" ) );
-		sFunction_ApiRequestGet = AndroidJNI.GetMethodID( aUnityActivity_Class, "ApiRequestGet", JNISignature.Function( "V", "Ljava/lang/String;" ) );
-		sFunction_ApiRequestPost = AndroidJNI.GetMethodID( aUnityActivity_Class, "ApiRequestPost", JNISignature.Function( "V", "Ljava/lang/String;", "Ljava/lang/String;" ) );
-		sFunction_ApiRequestPut = AndroidJNI.GetMethodID( aUnityActivity_Class, "ApiRequestPut", JNISignature.Function( "V", "Ljava/lang/String;", "Ljava/lang/String;" ) );
-		sFunction_ApiRequestDelete = AndroidJNI.GetMethodID( aUnityActivity_Class, "ApiRequestDelete", JNISignature.Function( "V", "Ljava/lang/String;" ) );
-		sFunction_PaymentManager = AndroidJNI.GetMethodID( aUnityActivity_Class, "PaymentManager", JNISignature.Function( "V", "Ljava/lang/String;", "Ljava/lang/String;" ) );
-		sFunction_GetLoginTypeCode = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetLoginTypeCode", JNISignature.Function( "Ljava/lang/String;" ) );
-		sFunction_GetServerAddress = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetServerAddress", JNISignature.Function( "Ljava/lang/String;" ) );
-		sFunction_GetUserHeadImage = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserHeadImage", JNISignature.Function( "Ljava/lang/String;" ) );
-		sFunction_GetUserNiceName = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserNiceName", JNISignature.Function( "Ljava/lang/String;" ) );
-		sFunction_GetUserHeaderUrl = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserHeaderUrl", JNISignature.Function( "Ljava/lang/String;" ) );
-		sFunction_CheckIsPaySuccess = AndroidJNI.GetMethodID( aUnityActivity_Class, "CheckIsPaySuccess", JNISignature.Function( "I" ) );
-		sFunction_ReSetIsPaySuccessFlag = AndroidJNI.GetMethodID( aUnityActivity_Class, "ReSetIsPaySuccessFlag", JNISignature.Function( "V" ) );
-		sFunction_GetPayIdByItemType = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetPayIdByItemType", JNISignature.Function( "Ljava/lang/String;", "I" ) );
+		sFunction_SetCallbackObjectName = AndroidJNI.GetMethodID( aUnityActivity_Class, "SetCallbackObjectName", JNISignature.Function( JNISignature.VOID, JNISignature.STRING ) );
+		sFunction_PlatformLogin = AndroidJNI.GetMethodID( aUnityActivity_Class, "PlatformLogin", JNISignature.Function( JNISignature.VOID ) );
+		sFunction_StartUpdaterService = AndroidJNI.GetMethodID( aUnityActivity_Class, "StartUpdaterService", JNISignature.Function( JNISignature.VOID ) );
+		sFunction_GetVersion = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetVersion", JNISignature.Function( JNISignature.STRING ) );
+		sFunction_IsLoggedIn = AndroidJNI.GetMethodID( aUnityActivity_Class, "IsLoggedIn", JNISignature.Function( JNISignature.BOOL ) );
+		sFunction_GetUserAgent = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserAgent", JNISignature.Function( JNISignature.STRING ) );
+		sFunction_GetMemberId = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetMemberId", JNISignature.Function( JNISignature.STRING ) );
+		sFunction_SetAppdata = AndroidJNI.GetMethodID( aUnityActivity_Class, "SetAppdata", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING, JNISignature.STRING ) );
+		sFunction_GetAppdata = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetAppdata", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING ) );
+		sFunction_DeleteAppdata = AndroidJNI.GetMethodID( aUnityActivity_Class, "DeleteAppdata", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING ) );
+		sFunction_GetPaymentIdAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetPaymentIdAsync", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING ) );
+		sFunction_GetPaymentStatusAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetPaymentStatusAsync", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING ) );
+		sFunction_GetCoin = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetCoin", JNISignature.Function( JNISignature.BOOL ) );
+		sFunction_DoVirtualCurrency = AndroidJNI.GetMethodID( aUnityActivity_Class, "DoVirtualCurrency", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING ) );
+		sFunction_GetSettlementRealUrl = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetSettlementRealUrl", JNISignature.Function( JNISignature.STRING ) );
+		sFunction_ApiRequestGet = AndroidJNI.GetMethodID( aUnityActivity_Class, "ApiRequestGet", JNISignature.Function( JNISignature.VOID, JNISignature.STRING ) );
+		sFunction_ApiRequestPost = AndroidJNI.GetMethodID( aUnityActivity_Class, "ApiRequestPost", JNISignature.Function( JNISignature.VOID, JNISignature.STRING, JNISignature.STRING ) );
+		sFunction_ApiRequestPut = AndroidJNI.GetMethodID( aUnityActivity_Class, "ApiRequestPut", JNISignature.Function( JNISignature.VOID, JNISignature.STRING, JNISignature.STRING ) );
+		sFunction_ApiRequestDelete = AndroidJNI.GetMethodID( aUnityActivity_Class, "ApiRequestDelete", JNISignature.Function( JNISignature.VOID, JNISignature.STRING ) );
+		sFunction_PaymentManager = AndroidJNI.GetMethodID( aUnityActivity_Class, "PaymentManager", JNISignature.Function( JNISignature.VOID, JNISignature.STRING, JNISignature.STRING ) );
+		sFunction_GetLoginTypeCode = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetLoginTypeCode", JNISignature.Function( JNISignature.STRING ) );
+		sFunction_GetServerAddress = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetServerAddress", JNISignature.Function( JNISignature.STRING ) );
+		sFunction_GetUserHeadImage = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserHeadImage", JNISignature.Function( JNISignature.STRING ) );
+		sFunction_GetUserNiceName = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserNiceName", JNISignature.Function( JNISignature.STRING ) );
+		sFunction_GetUserHeaderUrl = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserHeaderUrl", JNISignature.Function( JNISignature.STRING ) );
+		sFunction_CheckIsPaySuccess = AndroidJNI.GetMethodID( aUnityActivity_Class, "CheckIsPaySuccess", JNISignature.Function( JNISignature.INT ) );
+		sFunction_ReSetIsPaySuccessFlag = AndroidJNI.GetMethodID( aUnityActivity_Class, "ReSetIsPaySuccessFlag", JNISignature.Function( JNISignature.VOID ) );
+		sFunction_GetPayIdByItemType = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetPayIdByItemType", JNISignature.Function( JNISignature.STRING, JNISignature.INT ) );
 		// Each ID below is used as-is by its wrapper. A zero here means that wrapper calls a
 		// method ID that was not found.
 		Information( "sFunction_SetCallbackObjectName = {0}", sFunction_SetCallbackObjectName );
@@ -479,51 +479,51 @@ public static class Gaia
 		Information( "sFunction_GetPayIdByItemType  \t  = {0}", sFunction_GetPayIdByItemType );
 
 
-		sFunction_StartSubWebViewer = AndroidJNI.GetMethodID( aUnityActivity_Class, "StartSubWebViewer", JNISignature.Function( "V", "Ljava/lang/String;" ) );
-		sFunction_StartDialogWebViewer = AndroidJNI.GetMethodID( aUnityActivity_Class, "StartDialogWebViewer", JNISignature.Function( "V", "Ljava/lang/String;" ) );
-		sFunction_ShowLeaderBoard = AndroidJNI.GetMethodID( aUnityActivity_Class, "ShowLeaderBoard", JNISignature.Function( "V" ) );
-		sFunction_ShowLeaderBoardCategory = AndroidJNI.GetMethodID( aUnityActivity_Class, "ShowLeaderBoardCategory", JNISignature.Function( "V", "Ljava/lang/String;" ) );
-		sFunction_ShowAchievement = AndroidJNI.GetMethodID( aUnityActivity_Class, "ShowAchievement", JNISignature.Function( "V" ) );
-		sFunction_ShowSapInfo = AndroidJNI.GetMethodID( aUnityActivity_Class, "ShowSapInfo", JNISignature.Function( "V" ) );
-		sFunction_ShowInviteFriendDialog = AndroidJNI.GetMethodID( aUnityActivity_Class, "ShowInviteFriendDialog", JNISignature.Function( "V" ) );
+		sFunction_StartSubWebViewer = AndroidJNI.GetMethodID( aUnityActivity_Class, "StartSubWebViewer", JNISignature.Function( JNISignature.VOID, JNISignature.STRING ) );
+		sFunction_StartDialogWebViewer = AndroidJNI.GetMethodID( aUnityActivity_Class, "StartDialogWebViewer", JNISignature.Function( JNISignature.VOID, JNISignature.STRING ) );
+		sFunction_ShowLeaderBoard = AndroidJNI.GetMethodID( aUnityActivity_Class, "ShowLeaderBoard", JNISignature.Function( JNISignature.VOID ) );
+		sFunction_ShowLeaderBoardCategory = AndroidJNI.GetMethodID( aUnityActivity_Class, "ShowLeaderBoardCategory", JNISignature.Function( JNISignature.VOID, JNISignature.STRING ) );
+		sFunction_ShowAchievement = AndroidJNI.GetMethodID( aUnityActivity_Class, "ShowAchievement", JNISignature.Function( JNISignature.VOID ) );
+		sFunction_ShowSapInfo = AndroidJNI.GetMethodID( aUnityActivity_Class, "ShowSapInfo", JNISignature.Function( JNISignature.VOID ) );
+		sFunction_ShowInviteFriendDialog = AndroidJNI.GetMethodID( aUnityActivity_Class, "ShowInviteFriendDialog", JNISignature.Function( JNISignature.VOID ) );
 		// Same native name as the no-argument ShowInviteFriendDialog. The JNI signature with three
 		// strings selects the overload, so the signature must stay in step with the Java side.
-		sFunction_ShowInviteFriendDialog2 = AndroidJNI.GetMethodID( aUnityActivity_Class, "ShowInviteFriendDialog", JNISignature.Function( "V", "Ljava/lang/String;", "Ljava/lang/String;", "Ljava/lang/String;" ) );
-		sFunction_GetResourceString = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetResourceString", JNISignature.Function( "Ljava/lang/String;", "Ljava/lang/String;" ) );
-		sFunction_GetNickname = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetNickname", JNISignature.Function( "Ljava/lang/String;" ) );
-		sFunction_GetAvatarThumbnailURL = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetAvatarThumbnailURL", JNISignature.Function( "Ljava/lang/String;" ) );
-		sFunction_GetMinimailUrl = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetMinimailUrl", JNISignature.Function( "Ljava/lang/String;" ) );
-		sFunction_GetFriendInviteUrl = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetFriendInviteUrl", JNISignature.Function( "Ljava/lang/String;" ) );
-		sFunction_GetFriendListAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetFriendListAsync", JNISignature.Function( "Z", "I", "I", "Z" ) );
-		sFunction_GetUserBasicInfoSelfAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserBasicInfoSelfAsync", JNISignature.Function( "Z" ) );
-		sFunction_GetUserBasicInfoFriendAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserBasicInfoFriendAsync", JNISignature.Function( "Z", "Ljava/lang/String;" ) );
-		sFunction_GetUserProfileSelfAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserProfileSelfAsync", JNISignature.Function( "Z" ) );
-		sFunction_GetUserProfileFriendAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserProfileFriendAsync", JNISignature.Function( "Z", "Ljava/lang/String;" ) );
-		sFunction_GetUserThumbnailUrlFriendAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserThumbnailUrlFriendAsync", JNISignature.Function( "Z", "Ljava/lang/String;" ) );
-		sFunction_GetDesignatedUserBasicInfoAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetDesignatedUserBasicInfoAsync", JNISignature.Function( "Z", "Ljava/lang/String;" ) );
-		sFunction_GetDesignatedUserProfileAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetDesignatedUserProfileAsync", JNISignature.Function( "Z", "Ljava/lang/String;" ) );
-		sFunction_GetUserBasicInfoFriendsAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserBasicInfoFriendsAsync", JNISignature.Function( "Z", "I", "I", "Z" ) );
-		sFunction_GetUserProfileFriendsAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserProfileFriendsAsync", JNISignature.Function( "Z", "I", "I", "Z" ) );
-		sFunction_SetActivity = AndroidJNI.GetMethodID( aUnityActivity_Class, "SetActivity", JNISignature.Function( "Z", "Ljava/lang/String;", "Ljava/lang/String;", "Ljava/lang/String;", "Ljava/lang/String;" ) );
-		sFunction_SetMessage = AndroidJNI.GetMethodID( aUnityActivity_Class, "SetMessage", JNISignature.Function( "Z", "Ljava/lang/String;" ) );
-		sFunction_GetFreeWordByGroupAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetFreeWordByGroupAsync", JNISignature.Function( "Z", "Ljava/lang/String;", "I", "I" ) );
-		sFunction_GetFreeWordByGroupIdAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetFreeWordByGroupIdAsync", JNISignature.Function( "Z", "Ljava/lang/String;", "Ljava/lang/String;", "I", "I" ) );
-		sFunction_SetFreeWordAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "SetFreeWordAsync", JNISignature.Function( "Z", "Ljava/lang/String;", "Ljava/lang/String;" ) );
-		sFunction_DeleteFreeWordAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "DeleteFreeWordAsync", JNISignature.Function( "Z", "Ljava/lang/String;", "Ljava/lang/String;" ) );
-		sFunction_GetSelfRejectListAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetSelfRejectListAsync", JNISignature.Function( "Z", "I", "I" ) );
-		sFunction_GetPersonRejectListAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetPersonRejectListAsync", JNISignature.Function( "Z", "Ljava/lang/String;", "I", "I" ) );
-		sFunction_IsSelfRejectedByAppAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "IsSelfRejectedByAppAsync", JNISignature.Function( "Z" ) );
+		sFunction_ShowInviteFriendDialog2 = AndroidJNI.GetMethodID( aUnityActivity_Class, "ShowInviteFriendDialog", JNISignature.Function( JNISignature.VOID, JNISignature.STRING, JNISignature.STRING, JNISignature.STRING ) );
+		sFunction_GetResourceString = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetResourceString", JNISignature.Function( JNISignature.STRING, JNISignature.STRING ) );
+		sFunction_GetNickname = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetNickname", JNISignature.Function( JNISignature.STRING ) );
+		sFunction_GetAvatarThumbnailURL = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetAvatarThumbnailURL", JNISignature.Function( JNISignature.STRING ) );
+		sFunction_GetMinimailUrl = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetMinimailUrl", JNISignature.Function( JNISignature.STRING ) );
+		sFunction_GetFriendInviteUrl = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetFriendInviteUrl", JNISignature.Function( JNISignature.STRING ) );
+		sFunction_GetFriendListAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetFriendListAsync", JNISignature.Function( JNISignature.BOOL, JNISignature.INT, JNISignature.INT, JNISignature.BOOL ) );
+		sFunction_GetUserBasicInfoSelfAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserBasicInfoSelfAsync", JNISignature.Function( JNISignature.BOOL ) );
+		sFunction_GetUserBasicInfoFriendAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserBasicInfoFriendAsync", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING ) );
+		sFunction_GetUserProfileSelfAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserProfileSelfAsync", JNISignature.Function( JNISignature.BOOL ) );
+		sFunction_GetUserProfileFriendAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserProfileFriendAsync", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING ) );
+		sFunction_GetUserThumbnailUrlFriendAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserThumbnailUrlFriendAsync", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING ) );
+		sFunction_GetDesignatedUserBasicInfoAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetDesignatedUserBasicInfoAsync", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING ) );
+		sFunction_GetDesignatedUserProfileAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetDesignatedUserProfileAsync", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING ) );
+		sFunction_GetUserBasicInfoFriendsAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserBasicInfoFriendsAsync", JNISignature.Function( JNISignature.BOOL, JNISignature.INT, JNISignature.INT, JNISignature.BOOL ) );
+		sFunction_GetUserProfileFriendsAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetUserProfileFriendsAsync", JNISignature.Function( JNISignature.BOOL, JNISignature.INT, JNISignature.INT, JNISignature.BOOL ) );
+		sFunction_SetActivity = AndroidJNI.GetMethodID( aUnityActivity_Class, "SetActivity", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING, JNISignature.STRING, JNISignature.STRING, JNISignature.STRING ) );
+		sFunction_SetMessage = AndroidJNI.GetMethodID( aUnityActivity_Class, "SetMessage", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING ) );
+		sFunction_GetFreeWordByGroupAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetFreeWordByGroupAsync", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING, JNISignature.INT, JNISignature.INT ) );
+		sFunction_GetFreeWordByGroupIdAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetFreeWordByGroupIdAsync", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING, JNISignature.STRING, JNISignature.INT, JNISignature.INT ) );
+		sFunction_SetFreeWordAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "SetFreeWordAsync", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING, JNISignature.STRING ) );
+		sFunction_DeleteFreeWordAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "DeleteFreeWordAsync", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING, JNISignature.STRING ) );
+		sFunction_GetSelfRejectListAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetSelfRejectListAsync", JNISignature.Function( JNISignature.BOOL, JNISignature.INT, JNISignature.INT ) );
+		sFunction_GetPersonRejectListAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetPersonRejectListAsync", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING, JNISignature.INT, JNISignature.INT ) );
+		sFunction_IsSelfRejectedByAppAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "IsSelfRejectedByAppAsync", JNISignature.Function( JNISignature.BOOL ) );
 		// Looks up the IsSelfRejectedByAppAsync overload taking a String and two ints. The
 		// no-argument overload on the previous line is a different method ID, so the two must not
 		// be swapped.
-		sFunction_IsSelfRejectedByAppAsync_Old = AndroidJNI.GetMethodID( aUnityActivity_Class, "IsSelfRejectedByAppAsync", JNISignature.Function( "Z", "Ljava/lang/String;", "I", "I" ) );
-		sFunction_GetAppRejectInfoAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetAppRejectInfoAsync", JNISignature.Function( "Z", "I", "I" ) );
-		sFunction_GetScoreAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetScoreAsync", JNISignature.Function( "Z" ) );
+		sFunction_IsSelfRejectedByAppAsync_Old = AndroidJNI.GetMethodID( aUnityActivity_Class, "IsSelfRejectedByAppAsync", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING, JNISignature.INT, JNISignature.INT ) );
+		sFunction_GetAppRejectInfoAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetAppRejectInfoAsync", JNISignature.Function( JNISignature.BOOL, JNISignature.INT, JNISignature.INT ) );
+		sFunction_GetScoreAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetScoreAsync", JNISignature.Function( JNISignature.BOOL ) );
 		// Overload of GetScoreAsync taking a category string, picked by signature alone.
-		sFunction_GetScoreAsyncCategory = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetScoreAsync", JNISignature.Function( "Z", "Ljava/lang/String;" ) );
-		sFunction_PostScoreAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "PostScoreAsync", JNISignature.Function( "Z", "Ljava/lang/String;" ) );
+		sFunction_GetScoreAsyncCategory = AndroidJNI.GetMethodID( aUnityActivity_Class, "GetScoreAsync", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING ) );
+		sFunction_PostScoreAsync = AndroidJNI.GetMethodID( aUnityActivity_Class, "PostScoreAsync", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING ) );
 		// Overload of PostScoreAsync taking a value and a category, picked by signature alone.
-		sFunction_PostScoreAsyncCategory = AndroidJNI.GetMethodID( aUnityActivity_Class, "PostScoreAsync", JNISignature.Function( "Z", "Ljava/lang/String;", "Ljava/lang/String;" ) );
+		sFunction_PostScoreAsyncCategory = AndroidJNI.GetMethodID( aUnityActivity_Class, "PostScoreAsync", JNISignature.Function( JNISignature.BOOL, JNISignature.STRING, JNISignature.STRING ) );
 		Information( "sFunction_StartSubWebViewer               = {0}", sFunction_StartSubWebViewer );
 		Information( "sFunction_StartDialogWebViewer            = {0}", sFunction_StartDialogWebViewer );
 		Information( "sFunction_ShowLeaderBoard                 = {0}", sFunction_ShowLeaderBoard );
