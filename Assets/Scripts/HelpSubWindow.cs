@@ -52,7 +52,7 @@ public class HelpSubWindow : MonoBehaviour {
 
 
 
-	private GameObject m;
+	private GameObject m_bomb_icon;
 	private UserDataManager m_userdata_manager;
 
 	/**
@@ -65,13 +65,13 @@ public class HelpSubWindow : MonoBehaviour {
 		m_player_ctrl = GameObject.Find ("Player").GetComponent ("PlayerController") as PlayerController;
 		m_ui_gun = GameObject.Find ("GameSystem").GetComponent ("UIGameGun") as UIGameGun;
 
-		m = GameObject.Find ("BomIcon_Anchor/Help");
+		m_bomb_icon = GameObject.Find ("BomIcon_Anchor/Help");
 
         gunController = GameObject.Find("GunController").GetComponent<GunController>();
 		game2DController = GameObject.Find ("GameSystem").GetComponent<Game2DController>();
 
         window = GameObject.Find("_SubWindow_Big/SubWindow_Big_Anchor/SubWindow_Big_Panel/window").GetComponent<UIPanel>();//パネルの
-        subBack = GameObject.Find("_SubWindow_Big/SubWindow_Big_Anchor/SubWindow_Big_Panel/SubWindow_Back").GetComponent<UISlicedSprite>();;
+        subBack = GameObject.Find("_SubWindow_Big/SubWindow_Big_Anchor/SubWindow_Big_Panel/SubWindow_Back").GetComponent<UISlicedSprite>();
         yesButton = GameObject.Find("_SubWindow_Big/SubWindow_Big_Anchor/SubWindow_Big_Panel/window/Btn_Yes").GetComponent<BoxCollider>();
         noButton = GameObject.Find("_SubWindow_Big/SubWindow_Big_Anchor/SubWindow_Big_Panel/window/Btn_No").GetComponent<BoxCollider>();
         okButton = GameObject.Find("_SubWindow_Big/SubWindow_Big_Anchor/SubWindow_Big_Panel/window/Btn_Ok").GetComponent<BoxCollider>();
@@ -187,7 +187,7 @@ public class HelpSubWindow : MonoBehaviour {
         if (CheckPay() == (int)labelTextNum.ZHI_FU_CHENG_GONG)
         {
             bombController.Initialize(); //初始化
-            game2DController.ClickHelpPanel(m);
+            game2DController.ClickHelpPanel(m_bomb_icon);
 
             PlayerPrefs.SetInt("BombCount", 0);
 
