@@ -629,7 +629,7 @@ public class GaiaCallback : IGaiaCallback
   /// <summary>
   /// Json受信結果の返却時に使用します。
   /// </summary>
-  public class Result_Json : GaiaCallback.Result_Http
+  public class Result_Json : Result_Http
   {
     private string mJsonString;
 

@@ -18,7 +18,7 @@ public class EquipSubWindow : MonoBehaviour
     //デリゲート
     delegate void UpdateMain();
 
-    private EquipSubWindow.UpdateMain[] updateMain;
+    private UpdateMain[] updateMain;
 
     private STATE state;
 
@@ -120,7 +120,7 @@ public class EquipSubWindow : MonoBehaviour
         m_ui_equip = GameObject.Find ("System/Scene").GetComponent ("UIEquip") as UIEquip;
         m_ui_console = GameObject.Find ("System/Scene").GetComponent ("UIConsoleEquip") as UIConsoleEquip;
 		window = GameObject.Find("2D/_SubWindow_Big/SubWindow_Big_Anchor/SubWindow_Big_Panel/window").GetComponent<UIPanel>();
-		subBack = GameObject.Find("2D/_SubWindow_Big/SubWindow_Big_Anchor/SubWindow_Big_Panel/SubWindow_Back").GetComponent<UISlicedSprite>();;
+		subBack = GameObject.Find("2D/_SubWindow_Big/SubWindow_Big_Anchor/SubWindow_Big_Panel/SubWindow_Back").GetComponent<UISlicedSprite>();
 		yesButton = GameObject.Find("2D/_SubWindow_Big/SubWindow_Big_Anchor/SubWindow_Big_Panel/window/Btn_Yes").GetComponent<BoxCollider>();
 		noButton = GameObject.Find("2D/_SubWindow_Big/SubWindow_Big_Anchor/SubWindow_Big_Panel/window/Btn_No").GetComponent<BoxCollider>();
         okButton = GameObject.Find("2D/_SubWindow_Big/SubWindow_Big_Anchor/SubWindow_Big_Panel/window/Btn_Ok").GetComponent<BoxCollider>();
@@ -224,8 +224,7 @@ public class EquipSubWindow : MonoBehaviour
             }
             if (isComplete)
             {
-                addUserGmRm.requestData data;
-                data = new addUserGmRm.requestData();
+                addUserGmRm.requestData data = new addUserGmRm.requestData();
                 data.userId = UserDataManager.GetInstance().UserID;
                 data.gameMoney = 0;
                 // The price is sent negated: a price of 1000 sends realMoney -1000, with gameMoney

@@ -109,6 +109,6 @@ public class StageTextureAdd : MonoBehaviour {
 
         // The texture goes on the shader's main texture. If the asset is not a Texture2D, the cast
         // passes null.
-        material.SetTexture("_MainTex", (Texture)(obj as Texture2D));
+        material.SetTexture("_MainTex", obj as Texture2D);
 	}
 }
