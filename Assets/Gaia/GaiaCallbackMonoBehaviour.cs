@@ -378,7 +378,7 @@ public class GaiaCallbackMonoBehaviour : MonoBehaviour, IGaiaCallback
 	{
 		// Throws KeyNotFoundException when the payload has no ApiName key, and
 		// InvalidCastException when the value is not a string.
-		string lApiName = (string)iParameters["ApiName"];				// API名を取得 / Get API name.
+		string lApiName = (string)iParameters[GaiaCallback.PARAMETER_API_NAME];				// API名を取得 / Get API name.
 
 		// GaiaCallback の GetResult() から Result_XXXX型（コールバックのAPI結果）を取得し
 		// object 配列に詰め込む / Get Result_XXXX (callback API result) from GaiaCallback.GetResult()
